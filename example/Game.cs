@@ -127,6 +127,18 @@ public class Game
         GameObject[] counters = { player.playerLife, player.playerMoves, player.playerAttacks, player.playerActions, player.playerClanks, player.playerGolds, player.playerScore };
         screen.AppendLine(string.Join(" | ", counters.Select(c => c.GetComponent<Text>().text)));
         screen.AppendLine("On cell " + player.currentCellId + ", carrying: " + string.Join(", ", player.objects.Select(o => o.name)));
+        Pause pause = Find<Pause>();
+        screen.AppendLine("Market button " + Shows(player.buttonMarket) + (pause == null ? "" : ", pause panel " + Shows(pause.pause) + ", settings panel " + Shows(pause.settings)));
+        if (scene == "Market")
+        {
+            Market market = Find<Market>();
+            foreach (GameObject item in new[] { market.crown, market.bag, market.key })
+            {
+                Color c = item.GetComponent<Image>().color;
+                screen.AppendLine(string.Format(CultureInfo.InvariantCulture, "{0}: colour ({1}, {2}, {3}, {4})", item.name, c.r, c.g, c.b, c.a));
+            }
+            return screen.ToString();
+        }
         List<string> lit = new List<string>();
         List<string> lying = new List<string>();
         foreach (GameObject go in GameObject.FindGameObjectsWithTag("Cell"))
@@ -147,19 +159,8 @@ public class Game
         for (int i = 0; i < cards.Length; i++)
         {
             ImageCard card = cards[i].GetComponent<ImageCard>();
-            screen.AppendLine(string.Format(CultureInfo.InvariantCulture, "card {0}: {1} {2} ({3}), costs {4} actions {5} clanks {6} attacks: {7} scale {8:0.00} z {9:0.00}",
+            screen.AppendLine(string.Format(CultureInfo.InvariantCulture, "card {0}: {1} {2} ({3}), costs {4} actions, {5} clanks, {6} attacks: {7} scale {8:0.00} z {9:0.00}",
                 i + 1, card.owner, card.name, card.type, card.actionCost, card.clankCost, card.attackCost, card.description, card.transform.localScale.x, card.transform.position.z));
-        }
-        Pause pause = Find<Pause>();
-        screen.AppendLine("Market button " + Shows(player.buttonMarket) + (pause == null ? "" : ", pause panel " + Shows(pause.pause) + ", settings panel " + Shows(pause.settings)));
-        if (scene == "Market")
-        {
-            Market market = Find<Market>();
-            foreach (GameObject item in new[] { market.crown, market.bag, market.key })
-            {
-                Color c = item.GetComponent<Image>().color;
-                screen.AppendLine(string.Format(CultureInfo.InvariantCulture, "{0}: colour ({1}, {2}, {3}, {4})", item.name, c.r, c.g, c.b, c.a));
-            }
         }
         return screen.ToString();
     }
@@ -177,7 +178,7 @@ public class Game
     /// <summary>
     /// The cards on screen: the hand, then the shop, each row by row.
     /// </summary>
-    private static GameObject[] Cards()
+    public static GameObject[] Cards()
     {
         return GameObject.FindGameObjectsWithTag("Card").OrderBy(c => c.GetComponent<ImageCard>().owner == "shop").ThenByDescending(c => c.transform.position.y).ThenBy(c => c.transform.position.x).ToArray();
     }
