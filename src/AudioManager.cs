@@ -47,6 +47,8 @@ public class AudioManager : MonoBehaviour
             //Sinon chargement des paramètres par default
             Sound theme = Array.Find(sounds, sound => sound.type == Sound.Type.Theme);
             Sound interaction = Array.Find(sounds, sound => sound.name == "Coin");
+            themeVolume = theme.volume;
+            interactionVolume = interaction.volume;
         }
     }
 
@@ -67,6 +69,8 @@ public class AudioManager : MonoBehaviour
     public void setThemeVolume(float v) //fonction utilisée par les sliders volume
     {
         Sound theme = Array.Find(sounds, sound => sound.type == Sound.Type.Theme);
+        theme.source.volume = v;
+        themeVolume = v;
     }
 
     public void setInteractionVolume(float v) //fonction utilisée par les sliders volume
@@ -75,9 +79,11 @@ public class AudioManager : MonoBehaviour
         {
             if (s.type != Sound.Type.Theme)
             {
+                s.source.volume = v;
                 Debug.Log("Change source interactionVolume");
             }
         }
+        interactionVolume = v;
     }
 
     public void SaveVolume() //sauvegarde les paramètres ajustés par le joueur

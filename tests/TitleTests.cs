@@ -1,5 +1,5 @@
 /*
- * The title scene: its sounds, Play and Quit.
+ * The title scene: its sounds, the volume sliders, Play and Quit.
  */
 using System.Linq;
 using UnityEngine;
@@ -48,5 +48,23 @@ public class TitleTests
         game.Command("P");
         game.Command("quit");
         Assert.True(Engine.quit);
+    }
+
+    [Fact]
+    public void VolumeSlidersChangeWhatPlaysAndCarryIntoTheBoard()
+    {
+        Game game = Play.Start();
+        game.Command("theme 0.2");
+        game.Command("effects 0.3");
+        Assert.Equal(0.2f, Play.Find<AudioManager>().sounds.Single(s => s.name == "Theme").source.volume);
+
+        game.Command("play");
+
+        Assert.Equal(new[] { 0.2f, 0.3f, 0.3f }, Play.Find<AudioManager>().sounds.Select(s => s.source.volume));
+
+        game = Play.Start();
+        game.Command("play");
+        Sound theme = Play.Find<AudioManager>().sounds.Single(s => s.name == "Theme");
+        Assert.Equal(theme.volume, theme.source.volume);
     }
 }
