@@ -1,7 +1,7 @@
 /*
  * Keeps the player's data and the volume settings from one scene to the next: the first instance
  * survives every scene load and a later one removes its own object. SaveData writes the data to the
- * save file.
+ * save file and LoadData reads it back.
  */
 using System.IO;
 using UnityEngine;
@@ -31,8 +31,25 @@ public class GlobalControl : MonoBehaviour
         }
     }
 
+    private string SaveFile
+    {
+        get { return Path.Combine(Application.persistentDataPath, "save.json"); }
+    }
+
     public void SaveData()
     {
-        File.WriteAllText(Path.Combine(Application.persistentDataPath, "save.json"), JsonUtility.ToJson(LocalCopyOfData));
+        File.WriteAllText(SaveFile, JsonUtility.ToJson(LocalCopyOfData));
+    }
+
+    // Sans fichier de sauvegarde les données restent telles quelles
+    public bool LoadData()
+    {
+        if (!File.Exists(SaveFile))
+        {
+            Debug.Log("Pas de sauvegarde");
+            return false;
+        }
+        LocalCopyOfData = JsonUtility.FromJson<Data>(File.ReadAllText(SaveFile));
+        return true;
     }
 }

@@ -39,5 +39,9 @@ public class MainScreen : MonoBehaviour
     public void Load()
     {
         Debug.Log("Load Game");
+        if (GlobalControl.Instance.LoadData())
+        {
+            SceneManager.LoadScene("Board_01", LoadSceneMode.Single);
+        }
     }
 }

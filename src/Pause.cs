@@ -169,6 +169,7 @@ public class Pause : MonoBehaviour
         
         
         // Playerstate
+        playerState.SavePlayer();
         GlobalControl.Instance.SaveData();
         
         Debug.Log("Partie Sauvegardé");

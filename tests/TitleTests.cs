@@ -1,5 +1,5 @@
 /*
- * The title scene: its sounds, the volume sliders, Play and Quit.
+ * The title scene: its sounds, the volume sliders, Play, Load and Quit, with Save on the board.
  */
 using System.Linq;
 using UnityEngine;
@@ -66,5 +66,32 @@ public class TitleTests
         game.Command("play");
         Sound theme = Play.Find<AudioManager>().sounds.Single(s => s.name == "Theme");
         Assert.Equal(theme.volume, theme.source.volume);
+    }
+
+    [Fact]
+    public void LoadBringsBackTheGameSavedFromThePausePanel()
+    {
+        Game game = Play.Start();
+        Assert.StartsWith("== MainMenu ==", game.Command("load"));
+
+        game.Command("play");
+        game.Command("cell 2");
+        Player player = Play.Player();
+        int[] counters = { player.GetLife(), player.GetMoves(), player.GetAttacks(), player.GetClanks(), player.GetGolds(), player.GetScore() };
+        game.Command("P");
+        game.Command("save");
+        game.Command("menu");
+        game.Command("play");
+        Assert.Equal(1, Play.Player().GetCurrentCellId());
+        game.Command("P");
+        game.Command("menu");
+
+        string screen = game.Command("load");
+
+        player = Play.Player();
+        Assert.StartsWith("== Board_01 ==", screen);
+        Assert.Equal(counters, new[] { player.GetLife(), player.GetMoves(), player.GetAttacks(), player.GetClanks(), player.GetGolds(), player.GetScore() });
+        Assert.Equal(2, player.GetCurrentCellId());
+        Assert.DoesNotContain("Gold on cell 2", screen);
     }
 }
