@@ -76,6 +76,7 @@ public class BuyCard : MonoBehaviour
                 card.GetComponent<ImageCard>().clankCost = deck.cards[0].clankCost;
                 card.GetComponent<ImageCard>().attackCost = deck.cards[0].attackCost;
                 card.GetComponent<ImageCard>().draw = deck.cards[0].draw;
+                card.GetComponent<ImageCard>().action = deck.cards[0].action;
                 card.GetComponent<ImageCard>().move = deck.cards[0].move;
                 card.GetComponent<ImageCard>().attack = deck.cards[0].attack;
                 card.GetComponent<ImageCard>().dragon = deck.cards[0].dragon;
@@ -132,6 +133,7 @@ public class BuyCard : MonoBehaviour
                 card.GetComponent<ImageCard>().clankCost = deck.cards[0].clankCost;
                 card.GetComponent<ImageCard>().attackCost = deck.cards[0].attackCost;
                 card.GetComponent<ImageCard>().draw = deck.cards[0].draw;
+                card.GetComponent<ImageCard>().action = deck.cards[0].action;
                 card.GetComponent<ImageCard>().move = deck.cards[0].move;
                 card.GetComponent<ImageCard>().attack = deck.cards[0].attack;
                 card.GetComponent<ImageCard>().dragon = deck.cards[0].dragon;

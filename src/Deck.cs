@@ -68,6 +68,7 @@ public class Deck : MonoBehaviour
             card.GetComponent<ImageCard>().clankCost = deck.cards[i].clankCost;
             card.GetComponent<ImageCard>().attackCost = deck.cards[i].attackCost;
             card.GetComponent<ImageCard>().draw = deck.cards[i].draw;
+            card.GetComponent<ImageCard>().action = deck.cards[i].action;
             card.GetComponent<ImageCard>().move = deck.cards[i].move;
             card.GetComponent<ImageCard>().attack = deck.cards[i].attack;
             card.GetComponent<ImageCard>().dragon = deck.cards[i].dragon;

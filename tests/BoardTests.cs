@@ -105,10 +105,13 @@ public class BoardTests
         int clanks = player.GetClanks();
         int moves = player.GetMoves();
         int score = player.GetScore();
-        Assert.True(monster.attackCost <= attacks);
+        int actions = player.GetActions();
+        int reward = Reward(monster);
+        Assert.True(monster.attackCost <= attacks && reward > 0);
 
         Play.Click(game, monster);
 
+        Assert.Equal(actions + reward, player.GetActions());
         Assert.Equal(attacks - monster.attackCost, player.GetAttacks());
         Assert.Equal(clanks + monster.clankCost, player.GetClanks());
         Assert.Equal(moves + monster.move, player.GetMoves());
@@ -117,6 +120,39 @@ public class BoardTests
         Assert.Equal(10, player.GetDeck().cards.Count);
         Assert.DoesNotContain(monster, Play.Shop());
         Assert.Equal(6, Play.Shop().Length);
+    }
+
+    [Fact]
+    public void AMonsterThatCameInAsARefillPaysItsActionReward()
+    {
+        Game game = Play.Start();
+        game.Command("play");
+        Player player = Play.Player();
+        ImageCard monster = null;
+        // The first slot is bought or fought until its refill is a monster with an action reward.
+        for (int i = 0; i < 50 && monster == null; i++)
+        {
+            player.SetActions(9);
+            player.SetAttacks(9);
+            Play.Click(game, Play.Shop()[0]);
+            if (Play.Shop()[0].type == "monster" && Reward(Play.Shop()[0]) > 0)
+            {
+                monster = Play.Shop()[0];
+            }
+        }
+        int actions = player.GetActions();
+
+        Play.Click(game, monster);
+
+        Assert.Equal(actions + Reward(monster), player.GetActions());
+    }
+
+    /// <summary>
+    /// The action reward of the card in the card file.
+    /// </summary>
+    private static int Reward(ImageCard card)
+    {
+        return Play.Find<Deck>().GetDeck().cards.First(c => c.id == card.id).action;
     }
 
     [Fact]
