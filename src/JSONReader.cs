@@ -9,8 +9,8 @@ public class JSONReader : MonoBehaviour
 {
     private Cards GetJson()
     {
-        // The path is relative to the working directory.
-        return JsonUtility.FromJson<Cards>(File.ReadAllText("./Assets/Database/clank.json"));
+        // The card file lies in the streaming assets, which a build keeps beside the game.
+        return JsonUtility.FromJson<Cards>(File.ReadAllText(Path.Combine(Application.streamingAssetsPath, "Database/clank.json")));
     }
 
     /// <summary>

@@ -105,6 +105,7 @@ public class Pause : MonoBehaviour
         
         // on le dit le player peu avencé
         pause.SetActive(false);
+        settings.SetActive(false);
         
         
         Debug.Log("back in Game");

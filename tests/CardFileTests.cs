@@ -1,6 +1,7 @@
 /*
- * The card file as JSONReader reads it: the starting deck and the shop deck.
+ * The card file as JSONReader reads it: the starting deck and the shop deck, from any folder.
  */
+using System.IO;
 using System.Linq;
 using UnityEngine;
 using Xunit;
@@ -20,5 +21,17 @@ public class CardFileTests
         Cards shop = reader.BuildDeck();
         Assert.True(shop.cards.Count >= 6);
         Assert.DoesNotContain(shop.cards, c => c.id >= 1 && c.id <= 5);
+
+        // A built game is started from any folder.
+        string folder = Directory.GetCurrentDirectory();
+        Directory.SetCurrentDirectory(Path.GetTempPath());
+        try
+        {
+            Assert.Equal(10, reader.BuildPlayerDeck().cards.Count);
+        }
+        finally
+        {
+            Directory.SetCurrentDirectory(folder);
+        }
     }
 }

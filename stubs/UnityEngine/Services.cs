@@ -77,6 +77,14 @@ namespace UnityEngine
             }
         }
 
+        /// <summary>
+        /// The StreamingAssets folder beside the program, where the build copies Assets/StreamingAssets.
+        /// </summary>
+        public static string streamingAssetsPath
+        {
+            get { return Path.Combine(AppContext.BaseDirectory, "StreamingAssets"); }
+        }
+
         public static void Quit()
         {
             Engine.quit = true;
