@@ -48,26 +48,26 @@ public class Dragon : MonoBehaviour
     /// </summary>
     public List<string> DragonAttack()
     {
-        List<string> tirade = new List<string>();
+        List<string> bag = new List<string>();
         for (int i = 0; i < dragonClanks; i++)
         {
-            tirade.Add("dragon");
+            bag.Add("dragon");
         }
         for (int i = 0; i < playerClanks; i++)
         {
-            tirade.Add("player");
+            bag.Add("player");
         }
-        for (int i = 0; i < tirade.Count; i++)
+        for (int i = 0; i < bag.Count; i++)
         {
-            string temp = tirade[i];
-            int randomIndex = Random.Range(i, tirade.Count);
-            tirade[i] = tirade[randomIndex];
-            tirade[randomIndex] = temp;
+            string temp = bag[i];
+            int randomIndex = Random.Range(i, bag.Count);
+            bag[i] = bag[randomIndex];
+            bag[randomIndex] = temp;
         }
         var slice = new List<string>();
         for(int i = 0; i < 3; i++)
         {
-            slice.Add(tirade[i]);
+            slice.Add(bag[i]);
         }
         return slice;
     }
