@@ -39,7 +39,7 @@ public class Deck : MonoBehaviour
     public void DrawCards()
     {
         ShuffleDeck();
-        int ident = 0;
+        int column = 0;
         float pos = 3.0f;
         // Needs at least six deck cards; a dragon among them raises the player's dragon flag.
         for (int i = 0; i < 6; i++)
@@ -54,11 +54,11 @@ public class Deck : MonoBehaviour
             // giving three rows of two.
             if(i == 2 || i == 4)
             {
-                ident = 0;
+                column = 0;
                 pos -= 2.0f;
             }
             // A z of -1.5 matches the resting depth ImageCard returns to on mouse exit.
-            GameObject card = Instantiate(cardPrefab, new Vector3(5.4f + (2.5f * ident), pos, -1.5f), Quaternion.identity);
+            GameObject card = Instantiate(cardPrefab, new Vector3(5.4f + (2.5f * column), pos, -1.5f), Quaternion.identity);
             card.GetComponent<ImageCard>().owner = "shop";
             card.GetComponent<ImageCard>().id = deck.cards[i].id;
             card.GetComponent<ImageCard>().name = deck.cards[i].name;
@@ -78,7 +78,7 @@ public class Deck : MonoBehaviour
             card.GetComponent<ImageCard>().description = deck.cards[i].description;
             card.transform.localScale = new Vector2(0.1f, 0.1f);
             card.AddComponent<BuyCard>();
-            ident++;
+            column++;
         }
     }
 
