@@ -590,9 +590,9 @@ public class Player : MonoBehaviour
 
 
     // Lors des changements de main
-    public void SetTakenObjects(List<int> objects)
+    public void SetTakenObjects(List<int> newTakenObjects)
     { 
-        takenObjects = objects;
+        takenObjects = newTakenObjects;
         Debug.Log("test3");
          GameObject[] listCells = GameObject.FindGameObjectsWithTag("Cell");
          
